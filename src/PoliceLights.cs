@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PoliceLights : MonoBehaviour {
+
+	public static bool Lights_Status;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RemoveIceObjective : LevelObject {
+
+	public GameObject next;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class VehicleControl : MonoBehaviour {
+
+	public float hudSpeed;
+}

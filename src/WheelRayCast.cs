@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WheelRayCast : MonoBehaviour {
+
+	public static bool ParkingDone;
+}
