@@ -13,7 +13,7 @@ public class Level {
 	public Text strip;
 	public GameObject vehicle, life, trafficCar, obstacle;
 	public Rigidbody body;
-	public Collider vehicleCollider, carCollider, bikeCollider;
+	public Collider vehicleCollider, bikeCollider;
 	public PickPointObjective firstObjective, lastObjective;
 
 	public static Level Load(string vehicle)
@@ -29,9 +29,9 @@ public class Level {
 
 		var car = Make("PoliceCar", null, "PoliceVehicle");
 		car.AddComponent<carCollision>();
-		level.carCollider = Make("CarCollider", car, "Car").AddComponent<BoxCollider>();
-		level.carCollider.transform.position = new Vector3(10, 0, 20);
-		level.carCollider.transform.eulerAngles = new Vector3(0, 90, 0);
+		var carCollider = Make("CarCollider", car, "Car").AddComponent<BoxCollider>();
+		carCollider.transform.position = new Vector3(10, 0, 20);
+		carCollider.transform.eulerAngles = new Vector3(0, 90, 0);
 		var bike = Make("Motorbike", null, "PoliceVehicle");
 		bike.AddComponent<carCollision>();
 		level.bikeCollider = Make("BikeCollider", bike, "Bike").AddComponent<BoxCollider>();
@@ -41,7 +41,7 @@ public class Level {
 		foreach (var body in new[] { car, bike, heli })
 			body.AddComponent<Rigidbody>();
 
-		level.vehicleCollider = vehicle == "bike" ? level.bikeCollider : vehicle == "heli" ? heliCollider : level.carCollider;
+		level.vehicleCollider = vehicle == "bike" ? level.bikeCollider : vehicle == "heli" ? heliCollider : carCollider;
 		level.vehicle = level.vehicleCollider.transform.parent.gameObject;
 		level.body = (vehicle == "heli" ? heli : level.vehicle).GetComponent<Rigidbody>();
 		level.lastObjective = Objective("PickPoint2", "Park at the police station", level.vehicleCollider.tag, new Vector3(-20, 8, 60));

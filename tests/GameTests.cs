@@ -77,7 +77,7 @@ public class GameTests {
 		var level = Level.Load("car");
 		Run(0.1f);
 		var pick = level.firstObjective;
-		pick.gameObject.SendMessage("OnTriggerEnter", level.carCollider);
+		pick.gameObject.SendMessage("OnTriggerEnter", level.vehicleCollider);
 		Assert.False(pick.GetComponent<BoxCollider>().enabled);
 		Assert.Equal(3, pick.transform.childCount);
 		Assert.True(level.body.isKinematic);
@@ -121,9 +121,9 @@ public class GameTests {
 	{
 		var level = Level.Load("car");
 		Run(0.1f);
-		level.firstObjective.gameObject.SendMessage("OnTriggerEnter", level.carCollider);
+		level.firstObjective.gameObject.SendMessage("OnTriggerEnter", level.vehicleCollider);
 		Assert.Same(level.lastObjective.transform, level.arrow.target);
-		level.lastObjective.gameObject.SendMessage("OnTriggerEnter", level.carCollider);
+		level.lastObjective.gameObject.SendMessage("OnTriggerEnter", level.vehicleCollider);
 		Assert.Same(level.lastObjective.transform, level.arrow.target);
 		var ice = new GameObject("Ice").AddComponent<RemoveIceObjective>();
 		ice.next = level.firstObjective.gameObject;
