@@ -28,12 +28,9 @@ namespace UnityEngine {
 				Call(script, "Start", null);
 			}
 			Each("Update");
-			foreach (var coroutine in coroutines.ToList()) {
-				if (coroutine.owner.gameObject.destroyed)
+			foreach (var coroutine in coroutines.ToList())
+				if (coroutine.owner.gameObject.destroyed || clock >= coroutine.resumeAt && !Step(coroutine))
 					coroutines.Remove(coroutine);
-				else if (clock >= coroutine.resumeAt && !Step(coroutine))
-					coroutines.Remove(coroutine);
-			}
 			Each("LateUpdate");
 			foreach (var obj in destroyQueue.ToList())
 				Kill(obj);
