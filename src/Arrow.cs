@@ -64,5 +64,6 @@ public class Arrow : MonoBehaviour {
 
     void OnDisable()
     {
+        LevelObject.Objective_Complete -= new System.Action<GameObject>(objectiveCallBack);
     }
 }

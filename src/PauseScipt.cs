@@ -87,6 +87,8 @@ public class PauseScipt : MonoBehaviour
 		gamePaused = false;
 		pauseDialouge.SetActive(false);
 		MapCam.SetActive(true);
+		CameraBtn.SetActive(true);
+		helpBtn.SetActive(true);
 		if (GameObject.FindWithTag("PoliceVehicle").GetComponent<Rigidbody>())
 		{
 			GameObject.FindWithTag("PoliceVehicle").GetComponent<Rigidbody>().isKinematic = true;

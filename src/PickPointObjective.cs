@@ -36,8 +36,7 @@ public class PickPointObjective : LevelObject {
 	}
 	void OnTriggerEnter(Collider collidedObject){
 		Debug.Log ("nowwww");
-		// The next objective is activated on any trigger entry, whether or not the tag matches.
-		if (next != null) {
+		if (next != null && collidedObject.tag == ObjectTag) {
 			next.SetActive(true);
 		}
 		if (collidedObject.tag == ObjectTag)

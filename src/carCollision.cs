@@ -3,6 +3,8 @@ using System.Collections;
 
 public class carCollision : MonoBehaviour {
 
+	bool lifeEnded;
+
 	public carCollision()
 	{
 	
@@ -17,8 +19,9 @@ public class carCollision : MonoBehaviour {
 		}
 		// Checked on every collision. From a scale of 1, the ninth obstacle hit leaves 0.1 and the
 		// tenth drops below 0.05.
-		if(GameObject.Find("Life2").transform.localScale.x < 0.05f && GameObject.FindWithTag ("PoliceVehicle").GetComponent<Rigidbody>())
+		if(!lifeEnded && GameObject.Find("Life2").transform.localScale.x < 0.05f && GameObject.FindWithTag ("PoliceVehicle").GetComponent<Rigidbody>())
 				{             
+					lifeEnded = true;
 	                // Kinematic stops physics moving the vehicle during the two-second wait.
 	                GameObject.FindWithTag ("PoliceVehicle").GetComponent<Rigidbody>().isKinematic = true;
 					GameObject.Find("ObjectiveStrip").animation.Play();

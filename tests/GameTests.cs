@@ -58,17 +58,19 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void PickPointWithAnotherTagOnlyActivatesNext()
+	public void PickPointActivatesNextOnlyForItsTag()
 	{
 		var level = Level.Load("car");
 		Run(0.1f);
 		level.firstObjective.gameObject.SendMessage("OnTriggerEnter", level.bikeCollider);
 		Run(0.1f);
-		Assert.True(level.lastObjective.gameObject.activeSelf);
-		Assert.Equal(30, level.strip.fontSize);
+		Assert.False(level.lastObjective.gameObject.activeSelf);
 		Assert.True(level.firstObjective.GetComponent<BoxCollider>().enabled);
 		Assert.Equal(3, level.firstObjective.transform.childCount);
 		Assert.Same(level.firstObjective.transform, level.arrow.target);
+		level.firstObjective.gameObject.SendMessage("OnTriggerEnter", level.vehicleCollider);
+		Run(0.1f);
+		Assert.Equal(30, level.strip.fontSize);
 	}
 
 	[Fact]
@@ -160,6 +162,7 @@ public class GameTests {
 		p.ResumeGame();
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(canvases, Active(p.HeliCanvass, p.Hudcam, p.PoliceCarCanvas, p.PoliceBikeCanvas, p.HeliJoy));
+		Assert.Equal("CameraButton HelpButton", Active(p.CameraBtn, p.helpBtn));
 		Assert.False(level.body.isKinematic);
 	}
 
