@@ -36,11 +36,11 @@ public class PickPointObjective : LevelObject {
 	}
 	void OnTriggerEnter(Collider collidedObject){
 		Debug.Log ("nowwww");
-		if (next != null && collidedObject.tag == ObjectTag) {
-			next.SetActive(true);
-		}
 		if (collidedObject.tag == ObjectTag)
 		{
+			if (next != null) {
+				next.SetActive(true);
+			}
 			// Disabling the collider first keeps this objective from completing more than once.
 			GetComponent<BoxCollider>().enabled=false;
 			GameObject indicator=base.gameObject.transform.GetChild(0).gameObject;
