@@ -43,18 +43,18 @@ public class PickPointObjective : LevelObject {
 			}
 			// Disabling the collider first keeps this objective from completing more than once.
 			GetComponent<BoxCollider>().enabled=false;
-			GameObject indicator=base.gameObject.transform.GetChild(0).gameObject;
+			GameObject indicator=gameObject.transform.GetChild(0).gameObject;
 			for(int i=0;i<indicator.transform.childCount;i++)
 			{
 				Debug.Log("child name:"+indicator.name);
 				indicator.transform.GetChild(i).gameObject.SetActive(false);
 			}
 			ObjectiveCompleted();
-			Debug.Log("name"+base.gameObject.transform.GetChild(1).gameObject.name);
-			Destroy(base.gameObject.transform.GetChild(1).gameObject);
+			Debug.Log("name"+gameObject.transform.GetChild(1).gameObject.name);
+			Destroy(gameObject.transform.GetChild(1).gameObject);
 			// Destroy only takes effect at the end of the frame, so the GetChild(2) check below
 			// still finds that child.
-			foreach (Transform child in base.gameObject.transform){
+			foreach (Transform child in gameObject.transform){
 				Destroy(child.gameObject);
 			}
 			// The bike is frozen through its parent's body, so this expects the collider to have a
@@ -77,8 +77,8 @@ public class PickPointObjective : LevelObject {
 				}
 				StartCoroutine(delay());
 			}
-			if(base.gameObject.transform.childCount>2)
-			base.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+			if(gameObject.transform.childCount>2)
+			gameObject.transform.GetChild(2).gameObject.SetActive(false);
 		}
 	}
 	IEnumerator delay(){
