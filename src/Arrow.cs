@@ -13,7 +13,7 @@ public class Arrow : MonoBehaviour {
     }
     void OnEnable()
     {
-        LevelObject.Objective_Complete += new System.Action<GameObject>(objectiveCallBack);
+        LevelObject.Objective_Complete += objectiveCallBack;
     }
     // Update is called once per frame
     void Update () {
@@ -64,6 +64,6 @@ public class Arrow : MonoBehaviour {
 
     void OnDisable()
     {
-        LevelObject.Objective_Complete -= new System.Action<GameObject>(objectiveCallBack);
+        LevelObject.Objective_Complete -= objectiveCallBack;
     }
 }
