@@ -37,21 +37,21 @@ public class Arrow : MonoBehaviour {
             {
                 case "PickPointObjective":
                     {
-                         GameObject tmpo = obj.GetComponent<PickPointObjective>().next;
+                         GameObject nextObjective = obj.GetComponent<PickPointObjective>().next;
                         // With no next object, the arrow keeps pointing at its current target.
-                        if (tmpo != null)
+                        if (nextObjective != null)
                         {
-                            target = tmpo.transform;
+                            target = nextObjective.transform;
                         }
                         Debug.Log("PickPointObjective test");
                         break;
                     }
                 case "RemoveIceObjective":
                     {
-                        GameObject tmpo = obj.GetComponent<RemoveIceObjective>().next;
-                        if (tmpo != null)
+                        GameObject nextObjective = obj.GetComponent<RemoveIceObjective>().next;
+                        if (nextObjective != null)
                         {
-                            target = tmpo.transform;
+                            target = nextObjective.transform;
                         }
                         Debug.Log("RemoveIceObjective test");
                         break;
